@@ -175,7 +175,7 @@ public class GameplayManager : MonoBehaviour
 
 
 	 	Time.timeScale = 0f;
-		Invoke ("DisableSelectedLevelEnemy", 1f);
+		DisableSelectedLevelEnemy ();
     }
 
     void CheckForComplete()

@@ -25,6 +25,7 @@ public class StorylineManager : MonoBehaviour
     public void CloseStoryLine()
     {
         PlayerPrefs.SetInt("firstplay", 1);
+        SceneManager.LoadScene("MainMenu");
     }
     void InitStoryline()
     {
