@@ -154,7 +154,7 @@ public static class Scenes
 			for (int i = 0; i < fighters.Length; i++) {
 				fighters [i].tag = "EnemyPlane";
 				fighters [i].transform.position = new Vector3 (1000 * level + 20 * i - 10, 20, 80);
-				fighters [i].AddComponent<Collider> ().radius = 2f;
+				fighters [i].AddComponent<Collider> ().radius = 3f;
 			}
 			typeof(GameplayManager).GetField (wave).SetValue (game, fighters);
 		}
@@ -267,6 +267,10 @@ public static class Scenes
 			foreach (GameObject g in Engine.objects.Where (g => g.activeInHierarchy)) {
 				if (g.GetComponent<Text> () != null)
 					Console.WriteLine ("text " + g.name + ": " + g.GetComponent<Text> ().text);
+				if (g.tag == "Finish" || g.tag == "EnemyPlane")
+					Console.WriteLine ((g.tag == "Finish" ? "enemy " : "fighter ") + g.name + " at " + g.transform.position);
+				if (g.name.StartsWith ("Level") && g.name.Contains ("Jet"))
+					Console.WriteLine ("jet " + g.name);
 				Button b = g.GetComponent<Button> ();
 				if (b != null)
 					Console.WriteLine ("button " + g.name + (b.interactable ? "" : " (locked)") + (b.image.sprite != null ? " [" + b.image.sprite.name + "]" : ""));

@@ -106,10 +106,10 @@ namespace UnityEngine
 				if (s.enabled)
 					s.Call ("Start");
 			}
+			Physics.Step ();
 			foreach (MonoBehaviour s in scripts)
 				if (s.enabled && s.gameObject.activeInHierarchy)
 					s.Call ("Update");
-			Physics.Step ();
 			foreach (Pending p in pending.ToList ())
 				if (pending.Contains (p) && Time.time >= p.due)
 					p.Run ();
