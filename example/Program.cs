@@ -11,7 +11,7 @@ public static class Program
 		PlayerPrefs.Open (args.Length > 0 ? args [0] : "playerprefs.txt");
 		Scenes.Register ();
 		Engine.Load (0);
-		Engine.Step (1f / 30);
+		Engine.Run (2f / 30);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine ()) != null && line.Trim () != "quit")
 			if (line.Trim () != "")

@@ -22,7 +22,6 @@ public enum RequestState
 
 public class CAScene
 {
-	public int placement;
 }
 
 public class AMScene
@@ -47,7 +46,7 @@ public class AMScene
 			states [adType] = fill ? RequestState.Completed : RequestState.Failed;
 			bool interstitial = adType == RequestedAdType.InterstitialAd;
 			if (fill)
-				(interstitial ? OnInterstitialFetchCompletedWithNewScene : OnRewardedFetchCompletedWithNewScene)?.Invoke (adType, sceneIndex, new CAScene { placement = sceneIndex });
+				(interstitial ? OnInterstitialFetchCompletedWithNewScene : OnRewardedFetchCompletedWithNewScene)?.Invoke (adType, sceneIndex, new CAScene ());
 			else
 				(interstitial ? OnInterstitialFetchFailed : OnRewardedFetchFailed)?.Invoke (adType, sceneIndex);
 		});

@@ -10,8 +10,9 @@ public class MissionTests
 		int[] times = { 160, 160, 160, 160, 160, 160, 160, 60, 60, 180 };
 		bool[] weapons = { false, false, true, false, true, true, false, false, false, true };
 		for (int level = 0; level < 10; level++) {
-			Play.Start (4, "SelectedLevel", level);
+			Play.Start (4, "SelectedLevel", level, "selectedCar", level % 4);
 			var game = Play.Get<GameplayManager> ();
+			Assert.Same (game.guns [level % 4], game.gunHanddle.Guns [0]);
 			Play.Type ("wait 2");
 			Assert.Equal (times [level], game.timeLeft);
 			Assert.Equal (weapons [level], game.BazookaButton.activeSelf);
