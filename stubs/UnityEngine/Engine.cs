@@ -101,14 +101,13 @@ namespace UnityEngine
 				a ();
 			}
 			List<MonoBehaviour> scripts = Active ().SelectMany (g => g.components).OfType<MonoBehaviour> ().ToList ();
-			foreach (MonoBehaviour s in scripts.Where (s => !s.started)) {
+			foreach (MonoBehaviour s in scripts.Where (s => !s.started && s.enabled)) {
 				s.started = true;
-				if (s.enabled)
-					s.Call ("Start");
+				s.Call ("Start");
 			}
 			Physics.Step ();
 			foreach (MonoBehaviour s in scripts)
-				if (s.enabled && s.gameObject.activeInHierarchy)
+				if (s.started && s.enabled && s.gameObject.activeInHierarchy)
 					s.Call ("Update");
 			foreach (Pending p in pending.ToList ())
 				if (pending.Contains (p) && Time.time >= p.due)
