@@ -36,6 +36,7 @@ public class AdTests
 	public void AdManagerFetchesFromIdleOnlyAndHandsTheAnswerOn ()
 	{
 		Play.Start (9);
+		Play.log.GetStringBuilder ().Clear ();
 		var am = new AM (4);
 		am.LoadAdNetworkForScene (3, 3, RequestedAdType.RewardedVideoAd);
 		am.LoadAdNetworkForScene (3, 3, RequestedAdType.RewardedVideoAd);
