@@ -182,7 +182,7 @@ public static class Scenes
 		MakeButton ("SkipLevel", game.Failed.transform, helper.WatchForClearLevel);
 		Transform dialog = game.needTimeDialog.transform;
 		MakeButton ("Watch", dialog, helper.WatchForExtraTime, () => game.needTimeDialog.SetActive (false), game.Resume);
-		MakeButton ("No", dialog, game.NoTimeGiven, game.Resume);
+		MakeButton ("No", dialog, game.NoTimeGiven);
 		foreach (GameObject panel in new[] { game.Completed, game.Failed, game.Paused, game.needTimeDialog })
 			panel.SetActive (false);
 	}

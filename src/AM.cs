@@ -22,10 +22,11 @@ public class AM
         // sceneIndex must be within 0 to size-1 from the constructor, otherwise this throws
         // IndexOutOfRangeException.
         AMScene tempAMScene = sceneList[sceneIndex];
+        RequestState state = tempAMScene.GetSceneState(requestedAdType);
 
         // A new load starts only from Completed, Failed or Idle; any other state falls through the
-        // switch and nothing is requested.
-        switch (tempAMScene.GetSceneState(requestedAdType))
+        // switch and nothing is requested. The handlers are added on the first load (Idle) only.
+        switch (state)
         {
             case RequestState.Completed:
             case RequestState.Failed:
@@ -35,6 +36,8 @@ public class AM
                     if (requestedAdType == RequestedAdType.InterstitialAd)
                     {
                         tempAMScene.LoadAdNetowrkForScene(sceneIndex, sceneID, requestedAdType);
+                        if (state != RequestState.Idle)
+                            break;
                         tempAMScene.OnInterstitialFetchCompletedWithNewScene += (RequestedAdType adtype, int index, CAScene NewScene) =>
                         {
                             Debug.Log("AMNetworkResponseInterface OnFetchCompletedWithNewScene");
@@ -46,6 +49,8 @@ public class AM
                     else
                     {
                         tempAMScene.LoadAdNetowrkForScene(sceneIndex, sceneID, requestedAdType);
+                        if (state != RequestState.Idle)
+                            break;
                         tempAMScene.OnRewardedFetchCompletedWithNewScene += (RequestedAdType adtype, int index, CAScene NewScene) =>
                         {
                             Debug.Log("AMNetworkResponseInterface OnFetchCompletedWithNewScene");

@@ -534,7 +534,7 @@ public class GameplayManager : MonoBehaviour
 				goo.SetActive (false);
 			}
 
-			Invoke ("EnemyFighter", 18f);
+			CancelInvoke ("EnemyFighter");
 		}
 		if (PlayerPrefs.GetInt ("SelectedLevel") == 6) {
 			foreach (GameObject goo in Level7Enemies) {
@@ -853,6 +853,7 @@ public void PlayerJet1Press(){
         // again.
         timeLeft = 19;
         needTimeDialog.SetActive(false);
+        Time.timeScale = 1;
     }
 
     void ClearLevel()

@@ -31,14 +31,14 @@ public class Garage : MonoBehaviour
 	{
 		GunSelectionWindow.SetActive (true);
 		UpgradeWidow.SetActive (true);
-		showSelectedCar ();
-		checkPurchasedCar();
 	
 		// The first car, jet and health entries are marked owned on every start, so index 0 of
 		// each list never has to be bought.
 		PlayerPrefs.SetInt ("PurchasedCar" + 0 , 1);
 		PlayerPrefs.SetInt ("PurchasedJet" + 0 , 1);
 		PlayerPrefs.SetInt ("PurchasedHealth" + 0 , 1);
+		showSelectedCar ();
+		checkPurchasedCar();
 	}
 	void Update()
 	{

@@ -26,7 +26,7 @@ public class GunManager : MonoBehaviour
                 StartFiring();
             }
 
-            if(Input.GetKeyUp(KeyCode.F) || FindObjectOfType<Enemy>().timeLeft <= 0)
+            if(Input.GetKeyUp(KeyCode.F))
             {
                 StopFiring();
             }
@@ -47,7 +47,6 @@ public class GunManager : MonoBehaviour
 
             // A fireDelay of 0.5 gives two bullets per second.
             yield return new WaitForSeconds(fireDelay);
-            isShooting = false;
 
             
         }

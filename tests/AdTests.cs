@@ -44,6 +44,9 @@ public class AdTests
 		Engine.Step (0.1f);
 		Assert.True (ConsoliAds.Instance.IsRewardedVideoAvailable (3));
 		Assert.Equal (1, Play.Count ("OnFetchCompletedWithNewScene"));
+		am.LoadAdNetworkForScene (3, 3, RequestedAdType.RewardedVideoAd);
+		Engine.Step (0.1f);
+		Assert.Equal (2, Play.Count ("OnFetchCompletedWithNewScene"));
 		ConsoliAds.Instance.hasFill = false;
 		am.LoadAdNetworkForScene (3, 3, RequestedAdType.RewardedVideoAd);
 		Engine.Step (0.1f);

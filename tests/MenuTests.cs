@@ -42,6 +42,7 @@ public class MenuTests
 	public void GarageBuysAndSelectsAGunAndUpgradesThenLeaves ()
 	{
 		Play.Start (2, "Coins", 450);
+		Assert.True (Play.Find ("Select").activeSelf && !Play.Find ("Buy").activeSelf);
 		Play.Type ("tap Prev");
 		Assert.True (Play.Find ("Cars3").activeSelf);
 		Play.Type ("tap Next", "tap Next", "tap Buy", "tap Select");

@@ -46,6 +46,12 @@ public class ObjectTests
 		Play.Type ("wait 0.1");
 		Assert.DoesNotContain (fighter.gameObject, Engine.objects);
 		Assert.DoesNotContain (rocket.gameObject, Engine.objects);
+		Place<Transform> ("plane", 50, 0, "EnemyPlane");
+		var close = Place<missile> ("close", 48.5f);
+		close.IsPlayerMissile = true;
+		close.Body = Body (close);
+		Play.Type ("wait 0.1");
+		Assert.False (close.Body.activeSelf);
 		Assert.Equal (75, health.health);
 	}
 
@@ -94,7 +100,9 @@ public class ObjectTests
 		gun.bulletObj = shell.gameObject;
 		gun.fireDelay = 0.5f;
 		gun.StartFiring ();
-		Engine.Run (1.1f);
+		Engine.Run (0.6f);
+		gun.StartFiring ();
+		Engine.Run (0.5f);
 		gun.StopFiring ();
 		Engine.Run (1f);
 		Assert.Equal (4, Engine.objects.Count (g => g.name == "shell"));
@@ -104,7 +112,7 @@ public class ObjectTests
 		Engine.Run (0.3f);
 		Assert.Equal (4, Engine.objects.Count (g => g.name == "shell"));
 		Engine.Run (0.5f);
-		Assert.True (Engine.objects.Count (g => g.name == "shell") > 4);
+		Assert.Equal (5, Engine.objects.Count (g => g.name == "shell"));
 		enemy.timeLeft = 100;
 		gun.StartFiring ();
 		Input.Release (KeyCode.F);

@@ -80,9 +80,10 @@ namespace TowerDefenceTemplate
 
         void Explode()
         {
-            // A HealthManager must be in the scene. A proximity hit costs 5 health, whichever tag
-            // was chased.
-            FindObjectOfType<HealthManager>().ReduceHealth(5);
+            // A HealthManager must be in the scene. An enemy missile's proximity hit costs the
+            // player 5 health.
+            if (!IsPlayerMissile)
+                FindObjectOfType<HealthManager>().ReduceHealth(5);
             Exploded = true;
             Invoke("GetParentingBack", 20f);
             Body.SetActive(false);
