@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 /// <summary>
 /// Holds one AMScene slot per scene index, and the constructor fills every slot, so lookups never
@@ -44,7 +43,7 @@ public class AM
                             ConsoliAds.Instance.UpdateSceneFinishedForAM(adtype, index, NewScene);
                         };
 
-                        tempAMScene.OnInterstitialFetchFailed += new Action<RequestedAdType, int>(ConsoliAds.Instance.UpdateSceneFaildForAM);
+                        tempAMScene.OnInterstitialFetchFailed += ConsoliAds.Instance.UpdateSceneFaildForAM;
                     }
                     else
                     {
@@ -57,7 +56,7 @@ public class AM
                             ConsoliAds.Instance.UpdateSceneFinishedForAM(adtype, index, NewScene);
                         };
 
-                        tempAMScene.OnRewardedFetchFailed += new Action<RequestedAdType, int>(ConsoliAds.Instance.UpdateSceneFaildForAM);
+                        tempAMScene.OnRewardedFetchFailed += ConsoliAds.Instance.UpdateSceneFaildForAM;
                     }   
                     break;
                 }

@@ -168,7 +168,7 @@ public class GameplayManager : MonoBehaviour
 
 		// Level 7 shows no kill or headshot counts.
 		if (PlayerPrefs.GetInt ("SelectedLevel") == 7) {
-			ObjectiveKills.text = string.Empty.ToString () ;
+			ObjectiveKills.text = string.Empty;
 		}
 
 		PauseObjectiveKills.text = ObjectiveKills.text;

@@ -24,8 +24,7 @@ public class HealthManager : MonoBehaviour
 		health = Mathf.Max (health - amount, 0);
 		ShowHealth ();
 		if (health == 0) {
-			GameplayManager manager = FindObjectOfType<GameplayManager> ();
-			manager.Failed.SetActive (true);
+			FindObjectOfType<GameplayManager> ().Failed.SetActive (true);
 			GameplayManager.showZoomImage = false;
 			Time.timeScale = 0;
 		}

@@ -39,7 +39,7 @@ public class StorylineManager : MonoBehaviour
     {
         for (int i = 0; i <= storyLineCharArray.Length - 1; i++)
         {
-            storylineText.text += string.Empty + storyLineCharArray[i];
+            storylineText.text += storyLineCharArray[i];
             // Breaking on the last character skips the trailing 0.08 s wait.
             if (i == storyLineCharArray.Length - 1)
             {

@@ -18,7 +18,7 @@ public class mainMenu : MonoBehaviour
             // frozen.
             Time.timeScale = 1;
             // Keeps the screen awake while the menu is open.
-            Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+            Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         ConsoliAds.Instance.ShowBanner(0);
              // When isSound is true the button shows the off sprite and volume is 0.
