@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// An enemy soldier (tagged "Finish"). timeLeft counts down on scaled time. GetDamage lowers its
-/// health, and at 0 it is a kill: counted in GameplayManager.CurrentShots, and the enemy is gone.
+/// health, and at 0 it is a kill: counted in GameplayManager.CurrentKills, and the enemy is gone.
 /// </summary>
 public class Enemy : MonoBehaviour
 {
@@ -20,7 +20,7 @@ public class Enemy : MonoBehaviour
 			return;
 		health -= damage;
 		if (health <= 0) {
-			GameplayManager.CurrentShots++;
+			GameplayManager.CurrentKills++;
 			gameObject.SetActive (false);
 		}
 	}

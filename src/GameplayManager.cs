@@ -42,7 +42,7 @@ public class GameplayManager : MonoBehaviour
 	public int HeadshotObjective;
 	public int totalKillsNeeded;
 	public static int CurrentHeadshots = 0;
-	public static int CurrentShots = 0;
+	public static int CurrentKills = 0;
 	public GameObject Completed;
 	public GameObject Failed;
 	public GameObject Paused;
@@ -133,7 +133,7 @@ public class GameplayManager : MonoBehaviour
 
         // Static counters survive scene loads, so each mission resets them here.
         totalShots = 0;
-        CurrentShots = 0;
+        CurrentKills = 0;
         // Time stays frozen behind the objective screen until objectiveOK sets timeScale back to
         // 1.
         Time.timeScale = 0f;
@@ -180,10 +180,10 @@ public class GameplayManager : MonoBehaviour
 
     void CheckForComplete()
     {
-		// Win needs at least HeadshotObjective headshots and CurrentShots exactly equal to
+		// Win needs at least HeadshotObjective headshots and CurrentKills exactly equal to
 		// totalKillsNeeded. With 3 headshots required and 5 kills needed, 5 kills with 3 headshots
 		// wins and 5 with 2 fails.
-		if (CurrentHeadshots >= HeadshotObjective && totalKillsNeeded==CurrentShots) {
+		if (CurrentHeadshots >= HeadshotObjective && totalKillsNeeded==CurrentKills) {
 			// A non-zero slider means the scope is in use, so Zoom is toggled to leave it before
 			// the result panel shows.
 			if (mainSlider.value != 0) {
@@ -200,7 +200,7 @@ public class GameplayManager : MonoBehaviour
 
             Invoke("LevelComplete",0.1f);
 
-		} else if (CurrentHeadshots < HeadshotObjective && totalKillsNeeded==CurrentShots) {
+		} else if (CurrentHeadshots < HeadshotObjective && totalKillsNeeded==CurrentKills) {
 			Failed.SetActive (true);
 			if (mainSlider.value != 0) {
 				gunHanddle.Zoom ();
