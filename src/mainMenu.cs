@@ -6,10 +6,9 @@ public class mainMenu : MonoBehaviour
         public Button soundBtn;
         public Sprite soundOn, soundOff;
         /// <summary>
-        /// Static, so it survives scene loads but is not saved across app restarts. True means
-        /// muted.
+        /// Static, so it survives scene loads but is not saved across app restarts.
         /// </summary>
-        public static bool isSound;
+        public static bool isMuted;
 
 
     void Start()
@@ -21,8 +20,8 @@ public class mainMenu : MonoBehaviour
             Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         ConsoliAds.Instance.ShowBanner(0);
-             // When isSound is true the button shows the off sprite and volume is 0.
-             if (isSound)
+             // When isMuted is true the button shows the off sprite and volume is 0.
+             if (isMuted)
             {
                 soundBtn.image.sprite = soundOff;
                 AudioListener.volume = 0;
@@ -82,8 +81,8 @@ public class mainMenu : MonoBehaviour
         public void ChangeSound()
         {
             // Flips the mute state, then applies the same sprite and volume rule as Start.
-            isSound = !isSound;
-            if (isSound)
+            isMuted = !isMuted;
+            if (isMuted)
             {
                 soundBtn.image.sprite = soundOff;
                 AudioListener.volume = 0;

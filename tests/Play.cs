@@ -18,7 +18,7 @@ static class Play
 			PlayerPrefs.SetInt ((string)prefs [i], (int)prefs [i + 1]);
 		Time.timeScale = 1;
 		Engine.quit = false;
-		mainMenu.isSound = false;
+		mainMenu.isMuted = false;
 		ConsoliAds.Instance.hasFill = true;
 		log = new StringWriter ();
 		Console.SetOut (log);
